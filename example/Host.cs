@@ -124,15 +124,8 @@ public static class Host
         {
             built = Application.loadedLevel;
             Build(built);
-            Transform[] objects = Object.FindObjectsOfType<Transform>();
-            foreach (Transform t in objects)
-            {
-                t.gameObject.SendMessage("Awake");
-            }
-            foreach (Transform t in objects)
-            {
-                t.gameObject.SendMessage("Start");
-            }
+            Send("Awake");
+            Send("Start");
         }
     }
 

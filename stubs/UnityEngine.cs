@@ -369,14 +369,14 @@ namespace UnityEngine
         {
             hitInfo = new RaycastHit();
             float nearest = float.MaxValue;
+            float[] o = { origin.x, origin.y, origin.z };
+            float[] d = { direction.x, direction.y, direction.z };
             foreach (Collider box in Object.FindObjectsOfType<Collider>())
             {
                 if (box is WheelCollider)
                 {
                     continue;
                 }
-                float[] o = { origin.x, origin.y, origin.z };
-                float[] d = { direction.x, direction.y, direction.z };
                 Vector3 p = box.transform.position;
                 float[] min = { p.x - box.size.x / 2, p.y - box.size.y / 2, p.z - box.size.z / 2 };
                 float[] max = { p.x + box.size.x / 2, p.y + box.size.y / 2, p.z + box.size.z / 2 };
