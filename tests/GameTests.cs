@@ -122,7 +122,7 @@ public class GameTests
         Host.Command("drive 1");
         Assert.All(wheels, w => Assert.Equal(car.maxtorque * 20, w.motorTorque));
         Assert.Equal(0, car.wheelFL.steerAngle + car.wheelFR.steerAngle);
-        Assert.NotEqual(0, car.wheelRLtransform.rotation.x);
+        Assert.Equal(Quaternion.Euler(1f / 60 * 360 * Time.deltaTime, 0, 0).x, car.wheelRLtransform.rotation.x, 5);
         Assert.Equal(0, car.wheelFLtransform.rotation.x);
         Assert.Equal(2 * (22f / 7f) * car.wheelRL.radius * 60 / 1000, car.Speed, 4);
         Assert.All(wheels, w => Assert.Equal(10, w.brakeTorque));
@@ -130,6 +130,10 @@ public class GameTests
         wave[1].transform.position = wave[0].transform.position + new Vector3(0, 0, -12);
         Host.Command("drive 1");
         Assert.All(wheels, w => Assert.Equal(0, w.brakeTorque));
+
+        wave[1].transform.position = wave[0].transform.position + car.transform.forward * 5 + car.transform.right * 2;
+        Host.Command("drive 1");
+        Assert.All(wheels, w => Assert.Equal(10, w.brakeTorque));
     }
 
     [Fact]

@@ -47,10 +47,10 @@ public class CarControllerScript : MonoBehaviour
     void Update()
     {
         //Changing the Wheel Rotational Rotation according to CarMovement speed
-        wheelFLtransform.Rotate(wheelFL.rpm * 60 * 360 * Time.deltaTime, 0, 0);
-        wheelFRtransform.Rotate(wheelFR.rpm * 60 * 360 * Time.deltaTime, 0, 0);
-        wheelRLtransform.Rotate(wheelRL.rpm * 60 * 360 * Time.deltaTime, 0, 0);
-        wheelRRtransform.Rotate(wheelRR.rpm * 60 * 360 * Time.deltaTime, 0, 0);
+        wheelFLtransform.Rotate(wheelFL.rpm / 60 * 360 * Time.deltaTime, 0, 0);
+        wheelFRtransform.Rotate(wheelFR.rpm / 60 * 360 * Time.deltaTime, 0, 0);
+        wheelRLtransform.Rotate(wheelRL.rpm / 60 * 360 * Time.deltaTime, 0, 0);
+        wheelRRtransform.Rotate(wheelRR.rpm / 60 * 360 * Time.deltaTime, 0, 0);
 
         Speed = (2 * (22f / 7f) * wheelRL.radius * wheelRL.rpm * 60) / 1000;
         Sensors();
@@ -61,6 +61,7 @@ public class CarControllerScript : MonoBehaviour
         Vector3 sensorStartPos = transform.position;
         sensorStartPos += transform.forward * 2;
         RaycastHit hit;
+        bool obstacle = false;
         if (Physics.Raycast(sensorStartPos, transform.forward, out hit, 5))
         {
             Debug.DrawLine(sensorStartPos, hit.point, Color.white);
@@ -68,6 +69,7 @@ public class CarControllerScript : MonoBehaviour
             wheelRR.brakeTorque = 10;
             wheelFL.brakeTorque = 10;
             wheelFR.brakeTorque = 10;
+            obstacle = true;
         }
         else
         {
@@ -84,8 +86,9 @@ public class CarControllerScript : MonoBehaviour
             wheelRR.brakeTorque = 10;
             wheelFL.brakeTorque = 10;
             wheelFR.brakeTorque = 10;
+            obstacle = true;
         }
-        else
+        else if (!obstacle)
         {
             wheelRL.brakeTorque = 0; 
             wheelRR.brakeTorque = 0;
@@ -105,7 +108,7 @@ public class CarControllerScript : MonoBehaviour
             wheelFL.brakeTorque = 10;
             wheelFR.brakeTorque = 10;
         }
-        else
+        else if (!obstacle)
         {
             wheelRL.brakeTorque = 0; 
             wheelRR.brakeTorque = 0;
