@@ -3,10 +3,8 @@ using StartApp;
 using UnityAndroid;
 public class SwipeSimpleCS : MonoBehaviour
 {
-    Vector2 fp;
-    //first press
-    Vector2 lp;
-    //last press
+    Vector2 firstPress;
+    Vector2 lastPress;
     Animator animator;
     Animator animator2;
     Animator animator3;
@@ -16,8 +14,8 @@ public class SwipeSimpleCS : MonoBehaviour
 
     public GameObject helptext1;
     public GameObject helptext2;
-    int counter;
-    int counter2;
+    int rightSwipes;
+    int leftSwipes;
     
     MobilecoreAndroid mMobilecoreAndroid;
 
@@ -45,35 +43,35 @@ public class SwipeSimpleCS : MonoBehaviour
         {
             if (touch.phase == TouchPhase.Began)
             {
-                fp = touch.position;
-                lp = touch.position;
+                firstPress = touch.position;
+                lastPress = touch.position;
             }
             if (touch.phase == TouchPhase.Moved)
             {
-                lp = touch.position;
+                lastPress = touch.position;
             }
             if (touch.phase == TouchPhase.Ended)
             {
-                if (fp.x - lp.x > 80)
+                if (firstPress.x - lastPress.x > 80)
                 {
                     rightSwipe();
-                    counter++;
-                    counter2 = 0;
+                    rightSwipes++;
+                    leftSwipes = 0;
                 }
 
-                else if (fp.x - lp.x < -80)
+                else if (firstPress.x - lastPress.x < -80)
                 {
                     leftSwipe();
-                    counter2++;
-                    counter = 0;
+                    leftSwipes++;
+                    rightSwipes = 0;
                 }
             }
         }
-        if (counter2 >= 3 || counter>=3)
+        if (leftSwipes >= 3 || rightSwipes>=3)
         {
             mMobilecoreAndroid.ShowInterstitial();
-            counter  =0; counter2=0;
-            Debug.Log("counter"+counter+"aa"+counter2);
+            rightSwipes  =0; leftSwipes=0;
+            Debug.Log("counter"+rightSwipes+"aa"+leftSwipes);
         }
     }
 
